@@ -29,7 +29,7 @@ namespace WpfTest {
             PointCollection points = new PointCollection();
             // A Delta of 120 gives 1.12 and -120 gives 0.88; -1000 gives 0, which would collapse
             // every point.
-            decimal factor = (decimal)e.Delta / 1000m + 1m;
+            decimal factor = e.Delta / 1000m + 1m;
             if (factor == 0m) {
                 return;
             }
