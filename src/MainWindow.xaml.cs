@@ -8,7 +8,7 @@ namespace WpfTest {
     /// <summary>
     /// MainWindow
     /// </summary>
-    public partial class MainWindow : System.Windows.Window {
+    public partial class MainWindow : Window {
         
         public bool kb;
         
